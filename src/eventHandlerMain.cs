@@ -31,9 +31,6 @@ public class eventHandlerMain : MonoBehaviour
         // musicBtnClick restores.
         musicOnBtn = musicBtn.sprite;
         AudioListener.pause = false;
-        musicBtn = GameObject.Find("btn_music").GetComponent<Image>();
-        musicOnBtn = musicBtn.sprite;
-        AudioListener.pause = false;
         if (GameVars.disableMusic)
         {
             GetComponent<AudioSource>().mute = true;
